@@ -35,9 +35,7 @@ namespace Quatevik.JsPhp.DTB
 
             sResult += "//Module : " + oTable.getModuleName() + "\r\n";
             sResult += "//Created by : " + oTable.getModuleAuthor() + "\r\n";
-            // "hh" is the 12-hour clock, so a morning and an evening run print the same hour, for
-            // example 09 for both 09:00 and 21:00.
-            sResult += "//Generated on : " + System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss") + "\r\n";
+            sResult += "//Generated on : " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n";
             sResult += "//Filename : " + sFilename + "\r\n";
             sResult += "//Description : " + oTable.getComment() + "\r\n";
             return sResult;
@@ -900,7 +898,7 @@ namespace Quatevik.JsPhp.DTB
             string sResult = "";
             sResult += "//Module : None\r\n";
             sResult += "//Created by : Quatevik Lib JsPhp\r\n";
-            sResult += "//Generated on : " + System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss") + "\r\n";
+            sResult += "//Generated on : " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n";
             sResult += "//Filename : main.js\r\n";
             sResult += "//Description : Main file of our main app\r\n";
             sResult += "\r\n";

@@ -39,7 +39,7 @@ namespace Quatevik.JsPhp.DTB
             //Add comment
             sReturn += "//Module : " + oTable.getModuleName() + "\r\n";
             sReturn += "//Created by : " + oTable.getModuleAuthor() + "\r\n";
-            sReturn += "//Generated on : " + System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss") + "\r\n";
+            sReturn += "//Generated on : " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n";
             sReturn += "//Filename : " + sFilename + "\r\n";
             sReturn += "//Description : " +  oTable.getComment()+"\r\n";
             //Return the job !
@@ -1636,7 +1636,7 @@ namespace Quatevik.JsPhp.DTB
             sReturn += sLstMember;
             //works on the condition
             sReturn += sTabulation + "\t//build the condition\r\n";
-            sReturn += sTabulation + "\t$Query .= \"WHERE " + ptrWHERE.getName() + " = \" . Quotes($this->get" + ptrWHERE.getName() + "());\r\n";
+            sReturn += sTabulation + "\t$Query .= \" WHERE " + ptrWHERE.getName() + " = \" . Quotes($this->get" + ptrWHERE.getName() + "());\r\n";
 
             
             sReturn += sTabulation + "\t//Return the query !!!\r\n";
@@ -2158,8 +2158,8 @@ namespace Quatevik.JsPhp.DTB
             sReturn += sTabulation + "\t/* Don't forget to override to use $oAgent !!! */\r\n";
             sReturn += sTabulation + "\t\r\n";
             sReturn += sTabulation + "\t//if the set is possible : delete it !\r\n";
-            sReturn += sTabulation + "\tif($o" + sObjectName + "->set" + sColumnName + "(" + sParameterName + "))\r\n";
-            sReturn += sTabulation + "\t\treturn $o" + sObjectName + "->deleteMyself" + sColumnName + "(" + sParameterName + ");\r\n";
+            sReturn += sTabulation + "\tif($o" + sObjectName + "->set" + sColumnName + "(" + (ptrColumn.getValueType() == "n" || ptrColumn.getValueType() == "l" ? "intval(" + sParameterName + ")" : sParameterName) + "))\r\n";
+            sReturn += sTabulation + "\t\treturn $o" + sObjectName + "->deleteMyself(null);\r\n";
             sReturn += sTabulation + "\t//Failed end\r\n";
             sReturn += sTabulation + "\treturn false;\r\n";
             //Final end
@@ -2454,21 +2454,21 @@ namespace Quatevik.JsPhp.DTB
             //Get the ressource manager
             ResourceManager mgrRessource = Quatevik.JsPhp.Properties.Resources.ResourceManager;
             //do it
-            return Quatevik_Tools.RES_GetByteResource_AsString(ref mgrRessource, "PHP_connection");
+            return Quatevik_Tools.RES_GetByteResource_AsString(ref mgrRessource, Quatevik_JsPhp.QUATEVIK_JSPHP_RESOURCES_PHP_CONNECTION);
         }
         public virtual string writePotoursConnection()
         {
             //Get the ressource manager
             ResourceManager mgrRessource = new ResourceManager(typeof(Quatevik.JsPhp.Properties.Resources));
             //do it
-            return Quatevik_Tools.RES_GetByteResource_AsString(ref mgrRessource, "PHP_Potours_Connection");
+            return Quatevik_Tools.RES_GetByteResource_AsString(ref mgrRessource, Quatevik_JsPhp.QUATEVIK_JSPHP_RESOURCES_PHP_ELNEVIK_CONNECTION);
         }
         public virtual string writePotoursConnectionPGSQL()
         {
             //Get the ressource manager
             ResourceManager mgrRessource = Quatevik.JsPhp.Properties.Resources.ResourceManager;
             //do it
-            return Quatevik_Tools.RES_GetByteResource_AsString(ref mgrRessource, "PHP_Potours_Connection_PGSQL");
+            return Quatevik_Tools.RES_GetByteResource_AsString(ref mgrRessource, Quatevik_JsPhp.QUATEVIK_JSPHP_RESOURCES_PHP_ELNEVIK_CONNECTION_PGSQL);
         }
 
 
@@ -2535,10 +2535,10 @@ namespace Quatevik.JsPhp.DTB
             //
             //Export our Postgre Ajax
             //
-            Quatevik_Tools.LABMsg(ref LAB_Modules, "Potours_Connection.php creation file");
+            Quatevik_Tools.LABMsg(ref LAB_Modules, Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_ELNEVIK_CONNECTION + " creation file");
 
             //our connection script
-            ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + "Potours_Connection.php");
+            ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_ELNEVIK_CONNECTION);
             ptrWriter.Write(writePotoursConnection());
             ptrWriter.Flush();
             ptrWriter.Close();
@@ -2548,10 +2548,10 @@ namespace Quatevik.JsPhp.DTB
             //
             //Export our Postgre Ajax Sql
             //
-            Quatevik_Tools.LABMsg(ref LAB_Modules, "Potours_Connection_POSTGRE.php creation file");
+            Quatevik_Tools.LABMsg(ref LAB_Modules, Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_ELNEVIK_CONNECTION_PGSQL + " creation file");
 
             //our connection script
-            ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + "Potours_Connection_PGSQL.php");
+            ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_ELNEVIK_CONNECTION_PGSQL);
             ptrWriter.Write(writePotoursConnectionPGSQL());
             ptrWriter.Flush();
             ptrWriter.Close();
@@ -2565,7 +2565,7 @@ namespace Quatevik.JsPhp.DTB
             Quatevik_Tools.LABMsg(ref LAB_Modules, "connection creation file");
 
             //our connection script
-            ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + "connection.php");
+            ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_CONNECTION);
             ptrWriter.Write(writeConnection());
             ptrWriter.Flush();
             ptrWriter.Close();
