@@ -9,17 +9,12 @@ namespace Quatevik.JsPhp.Tests
 {
     public class EditorTests
     {
-        private static T find<T>(Form oWindow, string sName) where T : Control
-        {
-            return (T)oWindow.Controls.Find(sName, true)[0];
-        }
-
         /// <summary>
         /// Method to type a value in the grid row of an attribute
         /// </summary>
         private static void type(Form oEditor, string sAttribute, string sValue)
         {
-            DataGridView GRD_Attributes = find<DataGridView>(oEditor, "GRD_Attributes");
+            DataGridView GRD_Attributes = TestSchema.find<DataGridView>(oEditor, "GRD_Attributes");
             GRD_Attributes.Rows.Cast<DataGridViewRow>().Single(oRow => (string)oRow.Cells[0].Value == sAttribute).Cells[1].Value = sValue;
         }
 
@@ -31,18 +26,18 @@ namespace Quatevik.JsPhp.Tests
             using (WIN_QUATEVIK_DTB_Conception oEditor = new WIN_QUATEVIK_DTB_Conception(ref oSchema, sFileName))
             {
                 oEditor.Show();
-                TreeView TRV_Schema = find<TreeView>(oEditor, "TRV_Schema");
+                TreeView TRV_Schema = TestSchema.find<TreeView>(oEditor, "TRV_Schema");
                 TRV_Schema.SelectedNode = TRV_Schema.Nodes[0].Nodes[0];
-                find<Button>(oEditor, "BTN_Add").PerformClick();
+                TestSchema.find<Button>(oEditor, "BTN_Add").PerformClick();
                 type(oEditor, "name", "T_Store");
                 type(oEditor, "truename", "Store");
                 Assert.Equal("Table T_Store", TRV_Schema.SelectedNode.Text);
-                find<Button>(oEditor, "BTN_Add").PerformClick();
+                TestSchema.find<Button>(oEditor, "BTN_Add").PerformClick();
                 type(oEditor, "name", "Id");
                 type(oEditor, "truename", "id");
                 type(oEditor, "type", "n");
                 type(oEditor, "key", "primary");
-                find<Button>(oEditor, "BTN_Save").PerformClick();
+                TestSchema.find<Button>(oEditor, "BTN_Save").PerformClick();
             }
             Quatevik_DTB_Table oStore = new Quatevik_DTB_Schema(sFileName).getModules()[0].getTables().Last();
             Assert.Equal("Store", oStore.getTrueName());
@@ -57,10 +52,10 @@ namespace Quatevik.JsPhp.Tests
             using (WIN_QUATEVIK_DTB_Schem_Edition oEditor = new WIN_QUATEVIK_DTB_Schem_Edition(sFileName))
             {
                 oEditor.Show();
-                TreeView TRV_Schema = find<TreeView>(oEditor, "TRV_Schema");
+                TreeView TRV_Schema = TestSchema.find<TreeView>(oEditor, "TRV_Schema");
                 TRV_Schema.SelectedNode = TRV_Schema.Nodes[0];
-                find<Button>(oEditor, "BTN_Delete").PerformClick();
-                find<Button>(oEditor, "BTN_Save").PerformClick();
+                TestSchema.find<Button>(oEditor, "BTN_Delete").PerformClick();
+                TestSchema.find<Button>(oEditor, "BTN_Save").PerformClick();
                 Assert.Single(TRV_Schema.Nodes);
                 Assert.Equal("Schema shoptest", TRV_Schema.Nodes[0].Text);
             }
@@ -75,7 +70,7 @@ namespace Quatevik.JsPhp.Tests
                 Assert.True(oMain.doSchemaEditorNewOld());
                 WIN_QUATEVIK_DTB_Schem_Edition oEditor = Application.OpenForms.OfType<WIN_QUATEVIK_DTB_Schem_Edition>().Last();
                 Assert.Equal("Schema editor - (not saved)", oEditor.Text);
-                Assert.Equal("Schema ", find<TreeView>(oEditor, "TRV_Schema").Nodes[0].Text);
+                Assert.Equal("Schema ", TestSchema.find<TreeView>(oEditor, "TRV_Schema").Nodes[0].Text);
                 oEditor.Close();
             }
         }

@@ -73,6 +73,14 @@ namespace Quatevik.JsPhp.Tests
         }
 
         /// <summary>
+        /// Method to find a control of a window by its name
+        /// </summary>
+        public static T find<T>(Form oWindow, string sName) where T : Control
+        {
+            return (T)oWindow.Controls.Find(sName, true)[0];
+        }
+
+        /// <summary>
         /// Method to run a program, failing on a non-zero exit
         /// </summary>
         /// <returns>What it printed</returns>

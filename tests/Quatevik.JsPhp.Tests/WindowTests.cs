@@ -10,11 +10,6 @@ namespace Quatevik.JsPhp.Tests
 {
     public class WindowTests
     {
-        private static T find<T>(Form oWindow, string sName) where T : Control
-        {
-            return (T)oWindow.Controls.Find(sName, true)[0];
-        }
-
         [Fact]
         public void MainWindow_ShowsItsVersion_AndOpensTheGeneratorsInOrder()
         {
@@ -26,7 +21,7 @@ namespace Quatevik.JsPhp.Tests
                 Type[] ary_Expected = { typeof(Quatevik_DTB_CODE_MAKER_SQL_SqlServer), typeof(Quatevik_DTB_CODE_MAKER_SQL_SqlServerCE),
                     typeof(Quatevik_DTB_CODE_MAKER_SQL_MySql), typeof(Quatevik_DTB_CODE_MAKER_SQL_POSTGRE), typeof(Quatevik_DTB_CODE_MAKER_VB_NET_QUATEVIK),
                     typeof(Quatevik_DTB_CODE_MAKER_JS_Default), typeof(Quatevik_DTB_CODE_MAKER_PHP_Default) };
-                Assert.Equal(ary_Expected, find<ListBox>(oWindow, "LST_Generators").Items.Cast<object>().Select(o => o.GetType()));
+                Assert.Equal(ary_Expected, TestSchema.find<ListBox>(oWindow, "LST_Generators").Items.Cast<object>().Select(o => o.GetType()));
                 oWindow.Close();
             }
         }
@@ -39,9 +34,9 @@ namespace Quatevik.JsPhp.Tests
             using (WIN_QUATEVIK_DTB_Code_Maker oWindow = new WIN_QUATEVIK_DTB_Code_Maker(ref lst_Codes))
             {
                 oWindow.Show();
-                find<TextBox>(oWindow, "TXT_Folder").Text = sPath;
-                find<Button>(oWindow, "BTN_Generate").PerformClick();
-                Assert.Equal("No schema file: nothing generated", find<Label>(oWindow, "LAB_Modules").Text);
+                TestSchema.find<TextBox>(oWindow, "TXT_Folder").Text = sPath;
+                TestSchema.find<Button>(oWindow, "BTN_Generate").PerformClick();
+                Assert.Equal("No schema file: nothing generated", TestSchema.find<Label>(oWindow, "LAB_Modules").Text);
                 Assert.Empty(Directory.GetFileSystemEntries(sPath));
             }
         }
