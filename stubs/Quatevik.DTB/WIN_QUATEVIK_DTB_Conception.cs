@@ -46,6 +46,7 @@ namespace Quatevik.DTB
             TRV_Schema.Name = "TRV_Schema";
             TRV_Schema.SetBounds(12, 12, 300, 356);
             TRV_Schema.HideSelection = false;
+            TRV_Schema.BeforeSelect += (sender, e) => GRD_Attributes.EndEdit();
             TRV_Schema.AfterSelect += (sender, e) => showAttributes();
             GRD_Attributes.Name = "GRD_Attributes";
             GRD_Attributes.SetBounds(324, 12, 304, 356);
