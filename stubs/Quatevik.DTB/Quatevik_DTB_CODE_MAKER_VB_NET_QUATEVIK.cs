@@ -47,18 +47,19 @@ namespace Quatevik.DTB
         /// <returns>The VB.NET source</returns>
         public virtual string writeClass(Quatevik_DTB_Table oTable, string sFilename)
         {
-            string sMembers = "", sMethods = "", sForeignPath = Quatevik_Tools.NoSpace(oTable.getForeignPath());
+            string sMembers = "", sMethods = "";
+            string[] ary_sForeignPath = Quatevik_Tools.NoSpace(oTable.getForeignPath()).Split('.');
             string sResult = "";
             int iLength = 0;
             foreach (Quatevik_DTB_Column oCol in oTable.getColumns())
             {
                 string[] sType = getVbType(oCol.getValueType());
                 string sMember = "m_" + oCol.getTrueName();
-                Quatevik_DTB_Column oOriginal = oCol.getOriginalColumn();
                 bool bInherited = Quatevik_Tools.NoSpace(oCol.getForeignPath()) != "" && oCol.getKeyProperty() == "unique";
+                Quatevik_DTB_Column oOriginal = bInherited ? oCol.getOriginalColumn() : null;
                 sMethods += "\r\n\t''' <summary>Method to get the " + oCol.getName() + "</summary>\r\n";
                 sMethods += "\tPublic Function get" + oCol.getName() + "() As " + sType[0] + "\r\n";
-                if (bInherited && oOriginal != null)
+                if (oOriginal != null)
                     sMethods += "\t\tReturn MyBase.get" + oOriginal.getName() + "()\r\n";
                 else
                     sMethods += "\t\tReturn " + sMember + "\r\n";
@@ -89,8 +90,8 @@ namespace Quatevik.DTB
             sResult += "'Description : " + oTable.getComment() + "\r\n\r\n";
             sResult += "''' <summary>" + oTable.getComment() + "</summary>\r\n";
             sResult += "Public Class " + oTable.getTrueName() + "\r\n";
-            if (sForeignPath != "" && sForeignPath.Split('.').Length > 1)
-                sResult += "\tInherits " + sForeignPath.Split('.')[1] + "\r\n";
+            if (ary_sForeignPath.Length > 1)
+                sResult += "\tInherits " + ary_sForeignPath[1] + "\r\n";
             return sResult + "\r\n" + sMembers + sMethods + "End Class\r\n";
         }
 
