@@ -723,9 +723,9 @@ namespace Quatevik.JsPhp.DTB
             sResult += sTabulation + "\toReq.open(\"POST\", url + \"/php/" + oTable.getTrueName() + "_manager.php\", true);\r\n";
             sResult += sTabulation + "\t//set the request header\r\n";
             sResult += sTabulation + "\toReq.setRequestHeader(\"Content-type\", \"application/x-www-form-urlencoded\"); \r\n";
-            // The exported JSON is appended to the form body as is, and a 200 reply is loaded back
+            // The exported JSON is form-encoded into the body, and a 200 reply is loaded back
             // into the object.
-            sResult += sTabulation + "\toReq.send(\"Id=0&Session=\" + session + \"&Action=SAVE&Data=\" + o"+ oTable.getTrueName () +".exportToJson()); \r\n";
+            sResult += sTabulation + "\toReq.send(\"Id=0&Session=\" + session + \"&Action=SAVE&Data=\" + encodeURIComponent(o"+ oTable.getTrueName () +".exportToJson())); \r\n";
             sResult += sTabulation + "\t//Return the job !\r\n";
             sResult += sTabulation + "\treturn true;\r\n";
             sResult += sTabulation + "};\r\n";
@@ -860,9 +860,15 @@ namespace Quatevik.JsPhp.DTB
                 lst_sFiles.Add(sPrefixFilename + oTable.getTrueName() + ".js");
                 // CreateText overwrites an existing file with the same name.
                 oWriter = System.IO.File.CreateText(Quatevik_Tools.CompleteDirectory(sPath) + lst_sFiles[lst_sFiles.Count - 1]);
-                oWriter.Write(writeClass(ref oTable));
-                oWriter.Flush();
-                oWriter.Close();
+                try
+                {
+                    oWriter.Write(writeClass(ref oTable));
+                    oWriter.Flush();
+                }
+                finally
+                {
+                    oWriter.Close();
+                }
                 oWriter = null;
                 Quatevik_Tools.PGPlus(ref PG_Table, 1);
                 ++i;
@@ -1003,27 +1009,45 @@ namespace Quatevik.JsPhp.DTB
 
             Quatevik_Tools.LABMsg(ref LAB_Modules, "Legacy creation file");
             oWriter = System.IO.File.CreateText(Quatevik_Tools.CompleteDirectory(sLibPath) + "Elnevik_Legacy.js");
-            oWriter.Write(writeLegacy());
-            oWriter.Flush();
-            oWriter.Close();
+            try
+            {
+                oWriter.Write(writeLegacy());
+                oWriter.Flush();
+            }
+            finally
+            {
+                oWriter.Close();
+            }
             oWriter = null;
             Quatevik_Tools.PGPlus(ref PG_Modules, 1);
 
 
             Quatevik_Tools.LABMsg(ref LAB_Modules, "Main.js creation file");
             oWriter = System.IO.File.CreateText(Quatevik_Tools.CompleteDirectory(sPath) + "main.js");
-            oWriter.Write(writeMain());
-            oWriter.Flush();
-            oWriter.Close();
+            try
+            {
+                oWriter.Write(writeMain());
+                oWriter.Flush();
+            }
+            finally
+            {
+                oWriter.Close();
+            }
             oWriter = null;
             Quatevik_Tools.PGPlus(ref PG_Modules, 1);
 
 
             Quatevik_Tools.LABMsg(ref LAB_Modules, "index.html creation file");
             oWriter = System.IO.File.CreateText(Quatevik_Tools.CompleteDirectory(sPath) + "index.html");
-            oWriter.Write(writeIndex(lst_sFiles));
-            oWriter.Flush();
-            oWriter.Close();
+            try
+            {
+                oWriter.Write(writeIndex(lst_sFiles));
+                oWriter.Flush();
+            }
+            finally
+            {
+                oWriter.Close();
+            }
             oWriter = null;
             Quatevik_Tools.PGPlus(ref PG_Modules, 1);
 

@@ -813,8 +813,8 @@ namespace Quatevik.JsPhp.DTB
             //Ok : loop !
             while (nIterator < nCounter)
             {
-                //Test the primary
-                if (ptrColumns[nIterator].getKeyProperty() != "primary")
+                //Test the primary : only a numeric one numbers itself, as getValues leaves it out
+                if (ptrColumns[nIterator].getKeyProperty() != "primary" || (ptrColumns[nIterator].getValueType() != "n" && ptrColumns[nIterator].getValueType() != "l"))
                     sLstMember += sAdder + ptrColumns[nIterator].getName();
                 //Do we have already some column ?
                 if (sLstMember.Length > 0)
@@ -1924,7 +1924,8 @@ namespace Quatevik.JsPhp.DTB
                 //create the includes
                 sReturn += "//include to dtb connection\r\n";
                 //doingg the includes
-                sReturn += "include_once \"" + ary_[0].ToUpper() + "_" + ary_[1] + ".php\";\r\n";
+                if (ary_.Length > 1)
+                    sReturn += "include_once \"" + ary_[0].ToUpper() + "_" + ary_[1] + ".php\";\r\n";
             }
             else
             {
@@ -2412,17 +2413,29 @@ namespace Quatevik.JsPhp.DTB
                 lst_sFiles.Add(sPackageFile + ptrCurrent.getTrueName() + ".php");
 
                 ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sPath) + lst_sFiles[lst_sFiles.Count - 1]);
-                ptrWriter.Write(writeClass(ref ptrCurrent));
-                ptrWriter.Flush();
-                ptrWriter.Close();
+                try
+                {
+                    ptrWriter.Write(writeClass(ref ptrCurrent));
+                    ptrWriter.Flush();
+                }
+                finally
+                {
+                    ptrWriter.Close();
+                }
                 ptrWriter = null;
 
                 ptrCurrent = ptrTables[nIterator];
 
                 ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sPath) + ptrCurrent.getTrueName() + "_manager.php");
-                ptrWriter.Write(writeManager(ref ptrCurrent, ""));
-                ptrWriter.Flush();
-                ptrWriter.Close();
+                try
+                {
+                    ptrWriter.Write(writeManager(ref ptrCurrent, ""));
+                    ptrWriter.Flush();
+                }
+                finally
+                {
+                    ptrWriter.Close();
+                }
                 ptrWriter = null;
 
                 //add to our bar
@@ -2539,9 +2552,15 @@ namespace Quatevik.JsPhp.DTB
 
             //our connection script
             ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_ELNEVIK_CONNECTION);
-            ptrWriter.Write(writePotoursConnection());
-            ptrWriter.Flush();
-            ptrWriter.Close();
+            try
+            {
+                ptrWriter.Write(writePotoursConnection());
+                ptrWriter.Flush();
+            }
+            finally
+            {
+                ptrWriter.Close();
+            }
 
             //add to progress
             Quatevik_Tools.PGPlus(ref PG_Modules, 1);
@@ -2552,9 +2571,15 @@ namespace Quatevik.JsPhp.DTB
 
             //our connection script
             ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_ELNEVIK_CONNECTION_PGSQL);
-            ptrWriter.Write(writePotoursConnectionPGSQL());
-            ptrWriter.Flush();
-            ptrWriter.Close();
+            try
+            {
+                ptrWriter.Write(writePotoursConnectionPGSQL());
+                ptrWriter.Flush();
+            }
+            finally
+            {
+                ptrWriter.Close();
+            }
 
             //add to progress
             Quatevik_Tools.PGPlus(ref PG_Modules, 1);
@@ -2566,9 +2591,15 @@ namespace Quatevik.JsPhp.DTB
 
             //our connection script
             ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sCompPath) + Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_PHP_CONNECTION);
-            ptrWriter.Write(writeConnection());
-            ptrWriter.Flush();
-            ptrWriter.Close();
+            try
+            {
+                ptrWriter.Write(writeConnection());
+                ptrWriter.Flush();
+            }
+            finally
+            {
+                ptrWriter.Close();
+            }
 
             //add to progress
             Quatevik_Tools.PGPlus(ref PG_Modules, 1);

@@ -59,7 +59,7 @@ namespace Quatevik.JsPhp.Tests
                 Assert.Single(TRV_Schema.Nodes);
                 Assert.Equal("Schema shoptest", TRV_Schema.Nodes[0].Text);
             }
-            Assert.Equal(3, new Quatevik_DTB_Schema(sFileName).getModules()[0].getTables().Count);
+            Assert.Equal(4, new Quatevik_DTB_Schema(sFileName).getModules()[0].getTables().Count);
         }
 
         [Fact]

@@ -19,15 +19,16 @@ namespace Quatevik.JsPhp.Tests
             Assert.True(sIndex.IndexOf("lib/SHOP_Person.js") < sIndex.IndexOf("lib/SHOP_Employee.js"));
 
             string sScript = @"const vm = require('vm'), fs = require('fs'), c = {};
+c.XMLHttpRequest = function(){ this.open = this.setRequestHeader = function(){}; this.send = function(sBody){ c.body = sBody; }; };
 vm.createContext(c);
 for (const f of ['Elnevik_Legacy.js', 'SHOP_Person.js', 'SHOP_Employee.js']) vm.runInContext(fs.readFileSync(f, 'utf8'), c);
 vm.runInContext(`var e = new Employee(), f = new Employee();
 var r = [e.setPersonId(7), e.getPersonId(), e.getId(), e.setActive(true), e.getActive(),
   e.setName('x'.repeat(50)), e.getName().length, e.setName(5), e.setActive('yes'),
-  f.loadFromJson(e.exportToJson()), f.getId(), f.getActive(), f.getName().length];
+  f.loadFromJson(e.exportToJson()), f.getId(), f.getActive(), f.getName().length, e.setName('a&b+c%d'), e.save('s', 'u')];
 out = JSON.stringify(r);`, c);
-console.log(c.out);";
-            Assert.Equal("[true,7,7,true,true,true,40,false,false,true,7,true,40]", TestSchema.run("node", "", sLib, sScript).Trim());
+console.log(c.out + ' ' + JSON.parse(new URLSearchParams(c.body).get('Data')).name);";
+            Assert.Equal("[true,7,7,true,true,true,40,false,false,true,7,true,40,true,true] a&b+c%d", TestSchema.run("node", "", sLib, sScript).Trim());
         }
 
         [Fact]

@@ -54,6 +54,10 @@ namespace Quatevik.JsPhp.Tests
             Assert.Equal("1", post(sPhp, "Task_manager.php", "Id=1&Session=s&Action=DELETE"));
             Assert.Equal("[]", post(sPhp, "Task_manager.php", "Id=0&Session=s&Action=LIST"));
 
+            TestSchema.run("php", "", sPhp, "<?php include 'SHOP_Tag.php'; $o = new Tag(); $o->setCode('AB'); $o->setLabel('tag');\n"
+                + "$GLOBALS['oConnection']->open(); $GLOBALS['oConnection']->updateRequest($o->getInsertQuery(), null);");
+            Assert.Equal("[{\"code\":\"AB\",\"label\":\"tag\"}]", post(sPhp, "Tag_manager.php", "Id=0&Session=s&Action=LIST"));
+
             runSql(bPostgre, "INSERT INTO shoptest.T_Person(Name) VALUES('Ann');\nINSERT INTO shoptest.T_Employee(PersonId, Active) VALUES(1, TRUE);");
             Assert.Equal("[{\"id\":1,\"name\":\"Ann\",\"active\":" + sTrue + "}]", post(sPhp, "Employee_manager.php", "Id=0&Session=s&Action=LIST"));
         }

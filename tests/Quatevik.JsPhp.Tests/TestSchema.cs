@@ -15,8 +15,8 @@ namespace Quatevik.JsPhp.Tests
     public static class TestSchema
     {
         /// <summary>
-        /// A parent table, a child table (foreign path, inherited unique key, a boolean) and
-        /// a table whose last column is a boolean
+        /// A parent table, a child table (foreign path, inherited unique key, a boolean),
+        /// a table whose last column is a boolean and a table with a text key
         /// </summary>
         public const string SHOP = @"<Schema prefix=""shoptest"">
   <Module name=""shop"" author=""Ann"">
@@ -32,6 +32,10 @@ namespace Quatevik.JsPhp.Tests
       <Column name=""Id"" truename=""id"" type=""n"" key=""primary"" comment="""" foreignpath="""" />
       <Column name=""Title"" truename=""title"" type=""s"" key="""" comment="""" foreignpath="""" />
       <Column name=""Done"" truename=""done"" type=""b"" key="""" comment="""" foreignpath="""" />
+    </Table>
+    <Table name=""T_Tag"" truename=""Tag"" comment="""" foreignpath="""">
+      <Column name=""Code"" truename=""code"" type=""s10"" key=""primary"" comment="""" foreignpath="""" />
+      <Column name=""Label"" truename=""label"" type=""s"" key="""" comment="""" foreignpath="""" />
     </Table>
   </Module>
 </Schema>";
