@@ -8,7 +8,7 @@ namespace Quatevik.JsPhp
     {
 
         /// <summary>
-        /// Must match the " Version 0.3.4" suffix that WIN_Main appends to its title.
+        /// The version that WIN_Main appends to its title.
         /// </summary>
         public const string QUATEVIK_JSPHP_VERSION = "0.3.4";
 

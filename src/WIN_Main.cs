@@ -18,9 +18,8 @@ namespace Quatevik.JsPhp
         {
             InitializeComponent();
 
-            // The version suffix is appended to the designer title rather than replacing it; it
-            // repeats QUATEVIK_JSPHP_VERSION by hand, so both must be changed together.
-            this.Text += " Version 0.3.4" ;
+            // The version suffix is appended to the designer title rather than replacing it.
+            this.Text += " Version " + Quatevik_JsPhp.QUATEVIK_JSPHP_VERSION;
 
         }
 
