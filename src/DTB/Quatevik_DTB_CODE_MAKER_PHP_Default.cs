@@ -157,7 +157,7 @@ namespace Quatevik.JsPhp.DTB
             //our counter
             int nCounter = 0;
             //our iterator
-            int nIteratotr = 0;
+            int nIterator = 0;
             //our columns pointer
             List<Quatevik.DTB.Quatevik_DTB_Column> ptrColumns = null;
             //my inheritage
@@ -198,14 +198,14 @@ namespace Quatevik.JsPhp.DTB
             //Get our counter
             nCounter = ptrColumns.Count();
             //iterrate them
-            while (nIteratotr < nCounter)
+            while (nIterator < nCounter)
             {
                 //Get our columns
-                ptrColumn = ptrColumns[nIteratotr];
+                ptrColumn = ptrColumns[nIterator];
                 //Call that method
-                sReturn += "\r\n" + writeMember(ref ptrColumn, sTabulation + "\t", nIteratotr + 1 == nCounter);
+                sReturn += "\r\n" + writeMember(ref ptrColumn, sTabulation + "\t", nIterator + 1 == nCounter);
                 //add
-                nIteratotr += 1;
+                nIterator += 1;
             }
             //Carriage return
             sReturn += "\r\n";
@@ -356,7 +356,7 @@ namespace Quatevik.JsPhp.DTB
             //our counter
             int nCounter = 0;
             //our iterator
-            int nIteratotr = 0;
+            int nIterator = 0;
             //our columns pointer
             List<Quatevik.DTB.Quatevik_DTB_Column> ptrColumns = null;
 
@@ -378,14 +378,14 @@ namespace Quatevik.JsPhp.DTB
                     sReturn += sTabulation + "///[SECTION][GETTERS]#################################################\r\n";
                     sReturn += "\r\n";
                     //Loop to get ALL the columns ...
-                    while (nIteratotr < nCounter)
+                    while (nIterator < nCounter)
                     {
                         //Get our columns
-                        ptrColumn = ptrColumns[nIteratotr];
+                        ptrColumn = ptrColumns[nIterator];
                         //Call that method
                         sReturn += writeGetter(ref ptrColumn, sTabulation) + "\r\n";
                         //add
-                        nIteratotr += 1;
+                        nIterator += 1;
                     }
                 }
                 //End Test Counter
@@ -593,7 +593,7 @@ namespace Quatevik.JsPhp.DTB
             //our counter
             int nCounter = 0;
             //our iterator
-            int nIteratotr = 0;
+            int nIterator = 0;
             //our columns pointer
             List<Quatevik.DTB.Quatevik_DTB_Column>  ptrColumns = null;
 
@@ -615,14 +615,14 @@ namespace Quatevik.JsPhp.DTB
                     sReturn += sTabulation + "///[SECTION][SETTERS]#################################################\r\n";
                     sReturn += "\r\n";
                     //Loop to get ALL the columns ...
-                    while (nIteratotr < nCounter)
+                    while (nIterator < nCounter)
                     {
                         //Get our columns
-                        ptrColumn = ptrColumns[nIteratotr];
+                        ptrColumn = ptrColumns[nIterator];
                         //Call that method
                         sReturn += writeSetter(ref ptrColumn, sTabulation) + "\r\n";
                         //add
-                        nIteratotr += 1;
+                        nIterator += 1;
                     }
                 }
                 //End Test Counter
