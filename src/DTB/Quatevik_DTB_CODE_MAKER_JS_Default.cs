@@ -138,7 +138,7 @@ namespace Quatevik.JsPhp.DTB
         {
             // Writes the members object. It is created directly for a root table and merged
             // through legacy() for a table with a foreign path.
-            string sTmp = "", sResult = "", sForeignPath = "", sTableName = "";
+            string sResult = "", sForeignPath = "", sTableName = "";
             int i = 0, iLen = 0;
             List<Quatevik_DTB_Column> lstCols = null;
             Quatevik_DTB_Column oCol = null;
@@ -344,7 +344,6 @@ namespace Quatevik.JsPhp.DTB
             string sType = "";
             string sCallBack = "";
             string sProperty = "";
-            string sReference = "";
             int iLengthMax = 0;
             Quatevik_DTB_Column oOriginalColumn = null;
             if (oCol == null) return sResult;

@@ -52,8 +52,6 @@ namespace Quatevik.JsPhp.DTB
             //our type
             string sType = "";
 
-            //our end 
-            string sEnd = ";";
             //our default value
             string sDefaultedValue = "";
             //My inheritage
@@ -755,8 +753,6 @@ namespace Quatevik.JsPhp.DTB
         {
             //Our return variable
             string sReturn = "";
-            //Our primary key list 
-            string sLstPri = "";
             //Our member list
             string sLstMember = "";
             //our method name
@@ -1371,8 +1367,6 @@ namespace Quatevik.JsPhp.DTB
             string sLstMember = "";
             //Our separator
             string sVirgule = "";
-            //Our member list
-            string sAdder = "";
             //our method name
             string sMethodName = "getValues";
             //Our type name
@@ -2423,8 +2417,6 @@ namespace Quatevik.JsPhp.DTB
                     ptrWriter.Close();
                 }
                 ptrWriter = null;
-
-                ptrCurrent = ptrTables[nIterator];
 
                 ptrWriter = File.CreateText(Quatevik_Tools.CompleteDirectory(sPath) + ptrCurrent.getTrueName() + "_manager.php");
                 try
