@@ -142,7 +142,7 @@ namespace Quatevik.JsPhp.DTB
             int i = 0, iLen = 0;
             List<Quatevik_DTB_Column> lstCols = null;
             Quatevik_DTB_Column oCol = null;
-            string[] sAries = null;
+            string[] ary_sForeignPath = null;
 
             // With no table, nothing is emitted and the constructor body stays empty.
             if (oTable == null) return sResult;
@@ -165,12 +165,12 @@ namespace Quatevik.JsPhp.DTB
                 // The foreign path must hold at least one dot; the segment after the first dot is
                 // called as the parent constructor. For example, "db.Person.id" calls
                 // Person.call(this). A path without a dot throws here.
-                sAries = sForeignPath.Split('.');
+                ary_sForeignPath = sForeignPath.Split('.');
                 sResult += sTabulation + "//Legacy \r\n";
                 // The parent constructor runs on this object first, so this.members and the
                 // parent's "my" object and methods exist before the child merges its own set into
                 // them.
-                sResult += sTabulation + sAries[1] + ".call(this);\r\n";
+                sResult += sTabulation + ary_sForeignPath[1] + ".call(this);\r\n";
                 sResult += sTabulation + "//our new member data";
                 sResult += "\r\n";
                 sResult += sTabulation + "var " + sTableName + "memberSet = {";
