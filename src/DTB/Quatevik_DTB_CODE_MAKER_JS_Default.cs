@@ -889,7 +889,7 @@ namespace Quatevik.JsPhp.DTB
             // The legacy helper is not generated. It is read from the "Legacy" string resource and
             // written out unchanged.
             System.Resources.ResourceManager resFile = new System.Resources.ResourceManager(typeof(Quatevik.JsPhp.Properties.Resources));
-            return Quatevik_Tools.RES_GetStringResource(ref resFile, "Legacy");
+            return Quatevik_Tools.RES_GetStringResource(ref resFile, Quatevik_JsPhp.QUATEVIK_JSPHP_RESOURCES_LEGACY);
         }
 
 
@@ -1007,7 +1007,7 @@ namespace Quatevik.JsPhp.DTB
             }
 
             Quatevik_Tools.LABMsg(ref LAB_Modules, "Legacy creation file");
-            oWriter = System.IO.File.CreateText(Quatevik_Tools.CompleteDirectory(sLibPath) + "Elnevik_Legacy.js");
+            oWriter = System.IO.File.CreateText(Quatevik_Tools.CompleteDirectory(sLibPath) + Quatevik_JsPhp.QUATEVIK_JSPHP_FILENAME_LEGACY);
             try
             {
                 oWriter.Write(writeLegacy());

@@ -2450,7 +2450,7 @@ namespace Quatevik.JsPhp.DTB
             //Get the ressource manager
             ResourceManager mgrRessource = Quatevik.JsPhp.Properties.Resources.ResourceManager;
             //Go to the file
-            sReturn = mgrRessource.GetObject("Legacy").ToString();
+            sReturn = mgrRessource.GetObject(Quatevik_JsPhp.QUATEVIK_JSPHP_RESOURCES_LEGACY).ToString();
             //return it
             return sReturn;
         }
